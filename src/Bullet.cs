@@ -1,0 +1,55 @@
+using UnityEngine;
+
+public class Bullet : MonoBehaviour
+{
+    private SpriteRenderer _renderer;
+    private Rigidbody2D _rigidbody;
+    public int Dano;
+    public float speed = 500f;
+    public Vector2 direction;
+    private float livingTime;
+
+    public GameObject SonidoArma;
+    public GameObject EfectoExplo;
+
+    private void Awake()
+    {
+        _renderer = GetComponent<SpriteRenderer>();
+        _rigidbody = GetComponent<Rigidbody2D>();
+    }
+
+    // Start is called before the first frame update
+    private void Start()
+    {
+        Instantiate(SonidoArma, transform.position, Quaternion.identity);
+    }
+
+    /// <summary>
+    /// An enemy hit spawns the explosion and removes the bullet; a player hit removes it without
+    /// the effect.
+    /// </summary>
+    private void OnTriggerEnter2D(Collider2D collision)
+    {
+        if (collision.CompareTag("Enemy"))
+        {
+            Instantiate(EfectoExplo, this.transform.position, Quaternion.identity);
+            Destroy(this.gameObject);
+        }
+
+        VidaPlayer player = collision.GetComponent<VidaPlayer>();
+        if (player != null)
+        {
+            Destroy(gameObject);
+        }
+    }
+
+    private void FixedUpdate()
+    {
+        // Lifetime is capped at just over 3 s so missed shots do not pile up.
+        if (livingTime > 3f)
+        {
+            Destroy(gameObject);
+        }
+        livingTime += Time.deltaTime;
+    }
+}
