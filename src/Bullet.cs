@@ -22,21 +22,23 @@ public class Bullet : MonoBehaviour
     private void Start()
     {
         Instantiate(SonidoArma, transform.position, Quaternion.identity);
+        _rigidbody.velocity = direction * speed * Time.fixedDeltaTime;
     }
 
     /// <summary>
-    /// An enemy hit spawns the explosion and removes the bullet; a player hit removes it without
-    /// the effect.
+    /// An enemy hit hands the damage to what was hit (enemy, jar or boss), spawns the explosion and
+    /// removes the bullet; a player hit removes it without the effect.
     /// </summary>
     private void OnTriggerEnter2D(Collider2D collision)
     {
         if (collision.CompareTag("Enemy"))
         {
+            collision.SendMessage("DanoEnemy", Dano);
             Instantiate(EfectoExplo, this.transform.position, Quaternion.identity);
             Destroy(this.gameObject);
         }
 
-        VidaPlayer player = collision.GetComponent<VidaPlayer>();
+        PlayerController player = collision.GetComponent<PlayerController>();
         if (player != null)
         {
             Destroy(gameObject);

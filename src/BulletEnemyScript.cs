@@ -23,14 +23,34 @@ public class BulletEnemyScript : MonoBehaviour
     /// </summary>
     private void Awake()
     {
+        _renderer = GetComponent<SpriteRenderer>();
+        _rigidbody = GetComponent<Rigidbody2D>();
+        audioSource = GetComponent<AudioSource>();
+        _boxCollider2D = GetComponent<BoxCollider2D>();
     }
 
+    /// <summary>
+    /// The bullet goes by itself once livingTime has passed.
+    /// </summary>
     private void Start()
     {
+        Destroy(gameObject, livingTime);
     }
 
+    /// <summary>
+    /// Hurts the player it hits and goes; walls and floor stop it too.
+    /// </summary>
     private void OnTriggerEnter2D(Collider2D collision)
     {
+        if (collision.CompareTag("Player"))
+        {
+            collision.GetComponent<PlayerController>().DanoHurt(Damage);
+            Destroy(gameObject);
+        }
+        if (collision.CompareTag("parartodo") || collision.CompareTag("floor"))
+        {
+            Destroy(gameObject);
+        }
     }
 
     /// <summary>
@@ -38,5 +58,6 @@ public class BulletEnemyScript : MonoBehaviour
     /// </summary>
     private void FixedUpdate()
     {
+        _rigidbody.velocity = direction * speed;
     }
 }

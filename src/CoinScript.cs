@@ -11,5 +11,11 @@ public class CoinScript : MonoBehaviour
     /// </summary>
     private void OnTriggerEnter2D(Collider2D collision)
     {
+        if (collision.CompareTag("Player"))
+        {
+            GameManager.gameManager.SumarMonedas(ValorMoneda);
+            Instantiate(Sonido, transform.position, Quaternion.identity);
+            Destroy(gameObject);
+        }
     }
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 public class CorazonesGUIScript : MonoBehaviour
 {
@@ -24,5 +23,18 @@ public class CorazonesGUIScript : MonoBehaviour
     {
         // The refresh runs 0.1 s later; the count passed in is not used here.
         Invoke("QuitarCorazones", 0.10f);
+    }
+
+    /// <summary>
+    /// Shows as many hearts as the player has, never more than Vida.
+    /// </summary>
+    void QuitarCorazones()
+    {
+        int vida = FindObjectOfType<PlayerController>().Vida;
+        GameObject[] corazones = { Corazon1, Corazon2, Corazon3, Corazon4, Corazon5, Corazon6, Corazon7, Corazon8, Corazon9 };
+        for (int i = 0; i < corazones.Length; i++)
+        {
+            corazones[i].SetActive(i < vida);
+        }
     }
 }

@@ -9,5 +9,6 @@ public class DestruirObjetoScript : MonoBehaviour
     /// </summary>
     private void Start()
     {
+        Destroy(gameObject, TiempoParaDestruir);
     }
 }

@@ -2,9 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
-using UnityEngine.Audio;
 using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 
 /// <summary>
 /// Drives one patrolling enemy: walks while not Quieto, turns via Flip, holds one of three guns,
@@ -54,7 +52,10 @@ public class EnemyControllerScript: MonoBehaviour {
         // Integer Random.Range excludes the upper bound, so this picks 0, 1 or 2, matching
         // Pistola, Ak47 and Escopeta in Update.
         NumeroArmaRandom = Random.Range(0, 3);
+        Orientar();
+    }
 
+    void Orientar() {
         // The flip detector sits 7 units ahead on the facing side; its scale is mirrored opposite
         // to the body so its net world scale stays unflipped.
         if (DireccionLeftRight) {
@@ -104,9 +105,8 @@ public class EnemyControllerScript: MonoBehaviour {
             else { _animator.SetBool("Jumping", true); }
 
             if (Quieto == false) {
-                // Velocidad moves the body right when positive; Flip does not negate it, so
-                // direction depends on the sign set elsewhere.
-                transform.position += new Vector3(Velocidad * Time.deltaTime, 0f);
+                // Velocidad moves the body the way it faces: left while DireccionLeftRight is set.
+                transform.position += new Vector3((DireccionLeftRight ? -Velocidad : Velocidad) * Time.deltaTime, 0f);
                 _animator.SetBool("Running", true);
             }
             else { _animator.SetBool("Running", false); }
@@ -121,6 +121,7 @@ public class EnemyControllerScript: MonoBehaviour {
 
     public void Flip() {
         DireccionLeftRight = !DireccionLeftRight;
+        Orientar();
         // Dead enemies still toggle direction but skip the pause coroutine.
         if (Vida > 0) {
             StartCoroutine(TiempoQuieto());
@@ -178,21 +179,21 @@ public class EnemyControllerScript: MonoBehaviour {
 
             GameObject _coin;
             _coin = Instantiate(CoinPrefab, CoinPoint.position, Quaternion.identity);
-            _coin.transform.GetComponent<Coin>().Cantidad = 1;
+            _coin.transform.GetComponent<CoinScript>().ValorMoneda = 1;
         }
 
         for (int i = 0; i < 6; i++) {
 
             GameObject _coin;
             _coin = Instantiate(CoinPrefab, CoinPoint.position, Quaternion.identity);
-            _coin.transform.GetComponent<Coin>().Cantidad = 5;
+            _coin.transform.GetComponent<CoinScript>().ValorMoneda = 5;
         }
 
         for (int i = 0; i < 2; i++) {
 
             GameObject _coin;
             _coin = Instantiate(CoinPrefab, CoinPoint.position, Quaternion.identity);
-            _coin.transform.GetComponent<Coin>().Cantidad = 10;
+            _coin.transform.GetComponent<CoinScript>().ValorMoneda = 10;
         }
     }
 }

@@ -26,9 +26,9 @@ public class EnemyDetectionBoxScript : MonoBehaviour {
 
     void OnTriggerEnter2D(Collider2D collision) {
 
-        // Fires on colliders tagged "Enemy", not "Player"; each entry starts another
-        // VolverADisparar that runs in parallel.
-        if(collision.gameObject.tag == "Enemy") {
+        // Fires on the "Player"; each entry starts another VolverADisparar that runs in parallel.
+        if(collision.gameObject.tag == "Player") {
+            SeleccionDeArma(Enemy.GetComponent<EnemyControllerScript>().NumeroArmaRandom);
             Enemy.GetComponent<EnemyControllerScript>().Disparando = true;
             Enemy.GetComponent<EnemyControllerScript>().Quieto = true;
             StartCoroutine(VolverADisparar());
@@ -72,6 +72,8 @@ public class EnemyDetectionBoxScript : MonoBehaviour {
 
             Arma.GetComponent<EnemyWeaponScript>().DireccionRight = directionParaMandarRight;
         }
+
+        if (collision.gameObject.tag == "Player") { Disparar(); }
     }
 
     void OnTriggerExit2D(Collider2D collision) {

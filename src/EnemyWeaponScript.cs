@@ -38,6 +38,8 @@ public class EnemyWeaponScript : MonoBehaviour {
             if (bulletPrefab) {
                 GameObject _bullet;
                 _bullet = Instantiate(bulletPrefab, _firePoint.position, Quaternion.identity);
+                // The bullet flies the way the enemy faces.
+                _bullet.GetComponent<BulletEnemyScript>().direction = shooter.GetComponent<EnemyControllerScript>().DireccionLeftRight ? DireccionLeft : DireccionRight;
             }
 
             countdown = true;

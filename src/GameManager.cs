@@ -61,7 +61,22 @@ public class GameManager : MonoBehaviour
         }
         else if (gameManager != this)
         {
+            // The kept instance takes this copy's scene objects, as its own went with the old scene.
+            gameManager.DistanciaText = DistanciaText;
+            gameManager.DistanciaRecordText = DistanciaRecordText;
+            gameManager.NuevoRecord = NuevoRecord;
+            gameManager.NuevoRecordText = NuevoRecordText;
+            gameManager.MonedasText = MonedasText;
+            gameManager.MonedasActualesText = MonedasActualesText;
+            gameManager.MonedasActualesTextCofre = MonedasActualesTextCofre;
+            gameManager.MonedasActualesTextMenuPrincipal = MonedasActualesTextMenuPrincipal;
+            gameManager.DeathText = DeathText;
+            gameManager.Controles = Controles;
+            gameManager.PantallaMuerte = PantallaMuerte;
+            gameManager.MainCamera = MainCamera;
+            gameManager.SumarMonedas(0);
             Destroy(gameObject);
+            return;
         }
         DontDestroyOnLoad(gameObject);
 
@@ -69,6 +84,7 @@ public class GameManager : MonoBehaviour
 
         // Same key that SumarMonedas and RestarMonedas write, so coins persist between launches.
         Monedas = PlayerPrefs.GetInt("MonedaText", 0);
+        SumarMonedas(0);
 
         // Starting at 20 lets the very first death already pass the ad threshold in
         // TiempoActivarPantallaDeath.
@@ -156,6 +172,15 @@ public class GameManager : MonoBehaviour
         // timeScale 0 freezes the game, but the coroutine has already finished its only wait, so
         // the remaining steps still run.
         Time.timeScale = 0;
+        FrasesCuandoMuereRata();
+        // A run longer than the record becomes the record, and the death screen says so.
+        if (Distancia > DistanciaRecord)
+        {
+            DistanciaRecord = Distancia;
+            ActualizarRecord();
+            NuevoRecord.SetActive(true);
+            NuevoRecordText.text = DistanciaRecordText.text;
+        }
         cargarYGuardar.GuardarJuegoPorDistancia(DistanciaRecord);
         cargarYGuardar.GuardarJuegoPorMonedas(Monedas);
         EnJuego = false;
@@ -198,6 +223,9 @@ public class GameManager : MonoBehaviour
     {
         TiempoParaAnuncio += 1;
         ContadorPoliticas += 1;
+        // Distance counts each run from zero.
+        Distancia = 0;
+        TiempoDeJuego = 0;
         SceneManager.LoadScene(0);
         // timeScale is not reset by loading a scene, so it must be restored here after the death
         // screen froze it.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.Rendering;
 
 /// <summary>
 /// Boss weapon that shows one of three arrow patterns by toggling six child arrow objects on or

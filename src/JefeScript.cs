@@ -75,7 +75,9 @@ public class JefeScript : MonoBehaviour
                 _rigidbody2D.velocity = new Vector2(0, 0);
                 _boxCollider2D.enabled = false;
                 InstanciarMoneda();
-
+                // The background and the wall move again, and no boss's chunk comes after this.
+                TriggerBorrarSpawnGridScript.triggerBorrarSpawnGridScript.ReactivarMovimeinto();
+                SpawnTerreno.spawnTerreno.JefeDerrotado = true;
 
             }
             // DanoEnemy can set Murio without the death branch above running; the loop then exits
@@ -160,5 +162,13 @@ public class JefeScript : MonoBehaviour
         // Coins drop two seconds after death.
         Invoke("InstanciarMoneda02", 2f);
 
+    }
+
+    void InstanciarMoneda02()
+    {
+        for (int i = 0; i < 10; i++)
+        {
+            Instantiate(CoinPrefab, CoinPoint.position, Quaternion.identity);
+        }
     }
 }

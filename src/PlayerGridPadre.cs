@@ -8,10 +8,19 @@ public class PlayerGridPadre : MonoBehaviour
 	/// </summary>
 	public void OnTriggerStay2D(Collider2D collision)
 	{
+		// The player rides the grid it stands on.
+		if (collision.CompareTag("floor"))
+		{
+			this.Player.transform.parent = collision.transform;
+		}
 	}
 
 	public void OnTriggerExit2D(Collider2D collision)
 	{
+		if (collision.CompareTag("floor"))
+		{
+			this.Player.transform.parent = null;
+		}
 	}
 
 	public GameObject Player;

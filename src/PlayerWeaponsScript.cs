@@ -1,34 +1,85 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 public class PlayerWeaponsScript : MonoBehaviour
 {
 	private void Start()
 	{
+		PlayerWeaponsScript.playerWeaponsScript = this;
+		this.SeleccionarArma(1);
 	}
 
+	/// <summary>
+	/// Numbers follow the fields: 1 Revolver, 2 Rifle, 3 Escopeta, 4 EscopetaRecortada, 5 Uzi, 6 MP5,
+	/// 7 M16, 8 Ak47, 9 RPG, 10 Minigun.
+	/// </summary>
 	public void SeleccionarArma(int NumeroArma)
 	{
+		this.DesactivarArmas();
+		switch (NumeroArma)
+		{
+		case 1: this.RevolverEquipado = true; break;
+		case 2: this.RifleEquipada = true; break;
+		case 3: this.EscopetaEquipada = true; break;
+		case 4: this.EscopetaRecortadaEquipada = true; break;
+		case 5: this.UziEquipada = true; break;
+		case 6: this.MP5Equipada = true; break;
+		case 7: this.M16Equipada = true; break;
+		case 8: this.Ak47Equipada = true; break;
+		case 9: this.RPGEquipada = true; break;
+		case 10: this.MinigunEquipada = true; break;
+		}
+		this.Armas()[NumeroArma - 1].SetActive(true);
 	}
 
 	public void Disparar()
 	{
+		foreach (GameObject arma in this.Armas())
+		{
+			if (arma.activeSelf)
+			{
+				arma.GetComponent<WeaponsScript>().IniciaRafaga();
+			}
+		}
 	}
 
 	public void DetenerRafaga()
 	{
+		foreach (GameObject arma in this.Armas())
+		{
+			arma.GetComponent<WeaponsScript>().DetenerRafaga();
+		}
 	}
 
 	public void DesactivarArmas()
 	{
+		this.DetenerRafaga();
+		foreach (GameObject arma in this.Armas())
+		{
+			arma.SetActive(false);
+		}
+		this.RevolverEquipado = this.RifleEquipada = this.EscopetaEquipada = this.EscopetaRecortadaEquipada = this.UziEquipada = false;
+		this.MP5Equipada = this.M16Equipada = this.Ak47Equipada = this.RPGEquipada = this.MinigunEquipada = false;
 	}
 
 	public void DesactivarSprites()
 	{
+		foreach (GameObject arma in this.Armas())
+		{
+			arma.GetComponent<SpriteRenderer>().enabled = false;
+		}
 	}
 
 	public void ActivarSprites()
 	{
+		foreach (GameObject arma in this.Armas())
+		{
+			arma.GetComponent<SpriteRenderer>().enabled = true;
+		}
+	}
+
+	private GameObject[] Armas()
+	{
+		return new GameObject[] { this.Revolver, this.Rifle, this.Escopeta, this.EscopetaRecortada, this.Uzi, this.MP5, this.M16, this.Ak47, this.RPG, this.Minigun };
 	}
 
 	/// <summary>

@@ -8,6 +8,12 @@ public class RorazonRecuperaScript : MonoBehaviour
 	/// </summary>
 	public void OnTriggerEnter2D(Collider2D collision)
 	{
+		if (collision.CompareTag("Player"))
+		{
+			collision.GetComponent<PlayerController>().RecuperaCorazon(this.CuentoRecupera);
+			UnityEngine.Object.Instantiate(this.Sound, base.transform.position, Quaternion.identity);
+			UnityEngine.Object.Destroy(base.gameObject);
+		}
 	}
 
 	public int CuentoRecupera;

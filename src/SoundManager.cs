@@ -4,26 +4,32 @@ public class SoundManager : MonoBehaviour
 {
 	private void Start()
 	{
+		SoundManager.soundManager = this;
 	}
 
 	public void SonidoRewardedSound()
 	{
+		UnityEngine.Object.Instantiate(this.RewardedSound);
 	}
 
 	public void SonidoBoton()
 	{
+		UnityEngine.Object.Instantiate(this.BotonSound);
 	}
 
 	public void SonidoErrorSound()
 	{
+		UnityEngine.Object.Instantiate(this.ErrorSound);
 	}
 
 	public void SonidoComprarSound()
 	{
+		UnityEngine.Object.Instantiate(this.ComprarSound);
 	}
 
 	public void SonidoQuiparArmaSound()
 	{
+		UnityEngine.Object.Instantiate(this.EquiparArmaSound);
 	}
 
 	/// <summary>

@@ -4,6 +4,7 @@ public class SpawnTerreno : MonoBehaviour
 {
 	public void Start()
 	{
+		SpawnTerreno.spawnTerreno = this;
 	}
 
 	private void Update()
@@ -17,8 +18,21 @@ public class SpawnTerreno : MonoBehaviour
 		this.SpawnPoint = TranformaParaSpawn;
 	}
 
+	/// <summary>
+	/// A random chunk of Terreno2 to Terreno10 at SpawnPoint; once NumeroAparecerJefe chunks have
+	/// come, the boss's chunk instead, until the boss is beaten. The boss's fight starts as it comes.
+	/// </summary>
 	public void SpawnNuevoGrid()
 	{
+		this.NumeroAparecerJefe--;
+		if (this.NumeroAparecerJefe <= 0 && !this.JefeDerrotado)
+		{
+			UnityEngine.Object.Instantiate(this.TerrenoJefe, this.SpawnPoint.position, Quaternion.identity).GetComponentInChildren<JefeScript>().IniciarLoop();
+			return;
+		}
+		GameObject[] terrenos = new GameObject[] { this.Terreno2, this.Terreno3, this.Terreno4, this.Terreno5, this.Terreno6, this.Terreno7, this.Terreno8, this.Terreno9, this.Terreno10 };
+		this.NumeroRandom = UnityEngine.Random.Range(0, terrenos.Length);
+		UnityEngine.Object.Instantiate(terrenos[this.NumeroRandom], this.SpawnPoint.position, Quaternion.identity);
 	}
 
 	public static SpawnTerreno spawnTerreno;

@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Reflection;
 using UnityEngine;
 
 public class TiendaCargarYGuardar : MonoBehaviour
@@ -34,17 +36,40 @@ public class TiendaCargarYGuardar : MonoBehaviour
 
     private void Awake()
     {
+        rutaArchivo = Path.Combine(Application.persistentDataPath, "tienda.json");
     }
 
+    /// <summary>
+    /// Each field of DatosAGuardar holds the TiendaScript static of the same name.
+    /// </summary>
     public void Guardar(TiendaScript tiendaScript)
     {
+        DatosAGuardar datos = new DatosAGuardar();
+        foreach (FieldInfo campo in typeof(DatosAGuardar).GetFields())
+        {
+            campo.SetValue(datos, typeof(TiendaScript).GetField(campo.Name).GetValue(null));
+        }
+        File.WriteAllText(rutaArchivo, JsonUtility.ToJson(datos));
     }
 
+    /// <summary>
+    /// Loads the purchases once a process; later scenes keep them in TiendaScript's statics.
+    /// </summary>
     public void Cargar()
     {
+        if (primeraVez && File.Exists(rutaArchivo))
+        {
+            DatosAGuardar datos = JsonUtility.FromJson<DatosAGuardar>(File.ReadAllText(rutaArchivo));
+            foreach (FieldInfo campo in typeof(DatosAGuardar).GetFields())
+            {
+                typeof(TiendaScript).GetField(campo.Name).SetValue(null, campo.GetValue(datos));
+            }
+        }
+        primeraVez = false;
     }
 
     static TiendaCargarYGuardar()
     {
+        primeraVez = true;
     }
 }

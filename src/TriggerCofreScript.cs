@@ -8,9 +8,17 @@ public class TriggerCofreScript : MonoBehaviour
     /// </summary>
     public void OnTriggerStay2D(Collider2D collision)
     {
+        if (collision.CompareTag("Player"))
+        {
+            BotonAbrirCofre.botonAbrirCofre.ActivaBoton();
+        }
     }
 
     private void OnTriggerExit2D(Collider2D collision)
     {
+        if (collision.CompareTag("Player"))
+        {
+            BotonAbrirCofre.botonAbrirCofre.DesactivaBoton();
+        }
     }
 }

@@ -6,6 +6,7 @@ public class WeaponsScript : MonoBehaviour
 {
 	private void Awake()
 	{
+		this._animator = this.shooter.GetComponent<Animator>();
 	}
 
 	/// <summary>
@@ -13,23 +14,43 @@ public class WeaponsScript : MonoBehaviour
 	/// </summary>
 	public void Update()
 	{
+		// While fire is held the gun shoots again as soon as its cooldown ends.
+		if (this.EsRafaga)
+		{
+			this.Shoot();
+		}
 	}
 
 	public void IniciaRafaga()
 	{
+		this.EsRafaga = true;
+		this.Shoot();
 	}
 
 	public void DetenerRafaga()
 	{
+		this.EsRafaga = false;
 	}
 
+	/// <summary>
+	/// One bullet from the fire point, the way the shooter faces, then none until TiempoParaDispara
+	/// has passed.
+	/// </summary>
 	public void Shoot()
 	{
+		if (!this.countdown)
+		{
+			GameObject bala = UnityEngine.Object.Instantiate(this.bulletPrefab, this._firePoint.position, Quaternion.identity);
+			bala.GetComponent<Bullet>().direction = this.shooter.GetComponent<PlayerController>()._facingRight ? Vector2.right : Vector2.left;
+			this.countdown = true;
+			base.StartCoroutine(this.TiempoParaVolverADisparar());
+		}
 	}
 
 	private IEnumerator TiempoParaVolverADisparar()
 	{
-		return null;
+		yield return new WaitForSeconds(this.TiempoParaDispara);
+		this.countdown = false;
 	}
 
 	private Animator _animator;
