@@ -15,15 +15,20 @@ public static class Juego
         Iniciar(args.Length > 0 ? args[0] : Application.persistentDataPath);
         Console.WriteLine("commands: frames N | call OBJECT METHOD [NUMBER] | touch A B | part A B | joystick X | show [OBJECT]");
         string linea;
-        while (!Application.quitRequested && (linea = Console.ReadLine()) != null) Ejecutar(linea);
+        while (!Application.quitRequested && (linea = Console.ReadLine()) != null)
+        {
+            try { Ejecutar(linea); }
+            catch (FormatException) { Console.WriteLine("not a number: " + linea); }
+        }
     }
 
-    /// <summary>Points the saved data at a folder and builds scene 0.</summary>
+    /// <summary>Points the saved data at a folder, builds scene 0 and runs its first frame, as Unity does before any input.</summary>
     public static void Iniciar(string carpeta)
     {
         Application.persistentDataPath = carpeta;
         Engine.Scenes[0] = Escena;
         Engine.Build(Escena);
+        Engine.Frame();
     }
 
     static GameObject Buscar(string nombre) => Engine.Objects.FirstOrDefault(g => g.name == nombre && g.activeInHierarchy);
@@ -43,7 +48,8 @@ public static class Juego
         }
         if (p[0] == "call" && p.Length >= 3)
         {
-            var script = Buscar(p[1])?.components.OfType<MonoBehaviour>().FirstOrDefault(m => Engine.Method(m.GetType(), p[2]) != null);
+            var script = Engine.Objects.Where(g => g.name == p[1] && g.activeInHierarchy).SelectMany(g => g.components).OfType<MonoBehaviour>()
+                .FirstOrDefault(m => Engine.Method(m.GetType(), p[2]) != null);
             if (script == null) { Console.WriteLine($"no active {p[1]} with {p[2]}"); return; }
             var parametros = Engine.Method(script.GetType(), p[2]).GetParameters();
             object[] valores = parametros.Length == 1 && p.Length > 3 ? new[] { Convert.ChangeType(double.Parse(p[3], CultureInfo.InvariantCulture), parametros[0].ParameterType) } : new object[0];
