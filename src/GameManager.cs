@@ -311,6 +311,9 @@ public class GameManager : MonoBehaviour
         DistanciaRecord = 0;
         Distancia = 0;
         AnunciosEliminados = false;
+        // The ad removal is stored with the shop's purchases.
+        TiendaScript.AnunciosEliminadosComprado = false;
+        TiendaScript.tiendaScript.GetComponent<TiendaCargarYGuardar>().Guardar(TiendaScript.tiendaScript);
         cargarYGuardar.BorrarJuego();
         ReiniciarNivel();
         Application.Quit();

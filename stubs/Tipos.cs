@@ -69,7 +69,6 @@ namespace UnityEngine
     public static class Random
     {
         static System.Random r = new System.Random();
-        public static void InitState(int seed) => r = new System.Random(seed);
         public static int Range(int min, int max) => r.Next(min, max);
     }
 

@@ -52,7 +52,6 @@ namespace UnityEngine
         internal override bool Destroyed => gameObject.destroyed;
         internal virtual void Cloned() { }
         public T GetComponent<T>() => gameObject.GetComponent<T>();
-        public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
         public bool CompareTag(string t) => gameObject.CompareTag(t);
         public void SendMessage(string method, object value) => gameObject.SendMessage(method, value);
     }

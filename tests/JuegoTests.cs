@@ -104,16 +104,18 @@ public class JuegoTests
     [Fact]
     public void LinksOpenAndBorrarPartidaClearsRecordAndNoAds()
     {
-        string carpeta = Carpeta(("partida.json", "{\"DistanciaRecord\":5.5}"));
-        string salida = Jugar(carpeta, "frames 1", "call GameManager AbrirURL", "call GameManager TrucoPoliticas",
-            "call GameManager ComprarQuitarAnuncios", "frames 2", "show GameManager", "call GameManager BorrarPartida", "show");
+        string carpeta = Carpeta(("partida.json", "{\"DistanciaRecord\":5.5}"), ("tienda.json", "{\"AnunciosEliminadosComprado\":true}"));
+        string salida = Jugar(carpeta, "call GameManager AbrirURL", "call GameManager TrucoPoliticas", "call GameManager ComprarQuitarAnuncios",
+            "call GameManager BorrarPartida", "show");
         Assert.Contains("open url: https://channel.example/subscribe", salida);
         Assert.Contains("open url: https://policies.example/privacy.pdf", salida);
         Assert.Contains("store: no_ads not paid", salida);
-        Assert.Contains("AnunciosEliminados=False", salida);
         Assert.Empty(Pantallas(salida));
         Assert.False(File.Exists(Path.Combine(carpeta, "partida.json")));
-        Assert.Contains("text DistanciaRecordText: 0.00", Jugar(carpeta, "frames 1", "show"));
+        salida = Jugar(carpeta, "frames 2", "show", "show GameManager");
+        Assert.Contains("text DistanciaRecordText: 0.00", salida);
+        Assert.Contains("AnunciosEliminados=False", salida);
+        Assert.Contains("BotonVerAnuncio", salida);
     }
 
     [Fact]
