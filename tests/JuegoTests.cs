@@ -79,7 +79,7 @@ public class JuegoTests
     {
         string carpeta = Carpeta();
         string[] p = Pantallas(Jugar(carpeta, "call GameManager ComenzarJuego", "frames 100", Muerte, "show",
-            "call GameManager ReiniciarNivel", "frames 20", "show", Muerte, "show"));
+            "call GameManager ReiniciarNivel", "frames 140", "show", Muerte, "show"));
         string record = Regex.Match(p[0], "text NuevoRecordText: (.+)").Groups[1].Value;
         Assert.Equal("2.60", record);
         Assert.Contains("text DistanciaRecordText: 2.60", p[0]);
@@ -186,6 +186,7 @@ public class JuegoTests
         Assert.Contains("direction=(-1, 0)", p[4]);
         float[] cadencias = { 1f, 0.2f, 2f };
         Assert.Equal(cadencias[(int)Numero(p[5], @"NumeroArmaRandom=(\d)")], Numero(p[4], @"TiempoParaDispara=([\d.]+)"));
+        Assert.Contains("EsDeRafaga=True", p[4]);
         Assert.Contains("Vida=2", p[5]);
     }
 
