@@ -198,10 +198,10 @@ public class GameManager : MonoBehaviour
         {
             if (MainCamera.GetComponent<Interstitial>().TercerVistoDeAnuncio == true)
             {
-                int EleccionMenu2;
-                EleccionMenu2 = UnityEngine.Random.Range(0, 2);
+                int EleccionAnuncio;
+                EleccionAnuncio = UnityEngine.Random.Range(0, 2);
 
-                if (EleccionMenu2 == 0)
+                if (EleccionAnuncio == 0)
                 {
                     yield break;
                 }
@@ -326,11 +326,11 @@ public class GameManager : MonoBehaviour
 
     public void FrasesCuandoMuereRata()
     {
-        int RandomPuntosRecompensa3;
+        int NumeroFrase;
         // Range with integers excludes the upper bound, so 0..6 covers exactly the seven cases.
-        RandomPuntosRecompensa3 = UnityEngine.Random.Range(0, 7);
+        NumeroFrase = UnityEngine.Random.Range(0, 7);
 
-        switch (RandomPuntosRecompensa3)
+        switch (NumeroFrase)
         {
             case 0:
                 DeathText.text = "No te rindas!";
