@@ -32,9 +32,9 @@ public class TarroScript : MonoBehaviour
 		this.NumeroAleatorio = UnityEngine.Random.Range(1, 100);
 		if (this.NumeroAleatorio <= 30)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(this.Coin, base.transform.position, Quaternion.identity);
+			GameObject moneda = UnityEngine.Object.Instantiate(this.Coin, base.transform.position, Quaternion.identity);
 			// The coin is lifted half a unit above the jar after spawning.
-			gameObject.transform.position = new Vector2(base.transform.position.x, base.transform.position.y + 0.5f);
+			moneda.transform.position = new Vector2(base.transform.position.x, base.transform.position.y + 0.5f);
 			return;
 		}
 		if (this.NumeroAleatorio > 30 && this.NumeroAleatorio <= 45)
