@@ -14,7 +14,7 @@ public class SpawnEnemyScript : MonoBehaviour
 	public void GeneraEnemigo()
 	{
 		this.AumentarVidaEnemy();
-		this.NumeroParaSeleccionarEnemigo = (float)UnityEngine.Random.Range(0, 9);
+		this.NumeroParaSeleccionarEnemigo = UnityEngine.Random.Range(0, 9);
 		UnityEngine.Object.Instantiate(this.Enemigos()[(int)this.NumeroParaSeleccionarEnemigo], this.SpawnPointEnemy.position, Quaternion.identity);
 	}
 
