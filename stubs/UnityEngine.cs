@@ -206,7 +206,7 @@ namespace UnityEngine
         /// <summary>One frame of 0.02 s, scaled by Time.timeScale.</summary>
         public static void Frame()
         {
-            float dt = Time.deltaTime = 0.02f * Time.timeScale;
+            float dt = Time.deltaTime = Time.fixedDeltaTime * Time.timeScale;
             foreach (var m in Behaviours()) if (!m.started && m.enabled) { m.started = true; Send(m, "Start"); }
             if (dt > 0)
             {
